@@ -1,0 +1,8 @@
+/// <summary>
+/// Pressed is zero and therefore the default detection mode.
+/// </summary>
+public enum DetectEvents
+{
+	Pressed,
+	PressedAndOver
+}

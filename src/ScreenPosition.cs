@@ -1,0 +1,8 @@
+/// <summary>
+/// left is zero, so an unset position reads as left.
+/// </summary>
+public enum ScreenPosition
+{
+	left,
+	right
+}

@@ -1,0 +1,81 @@
+/// <summary>
+/// Texts are keyed by these values; inserting a member shifts the number of every later entry.
+/// </summary>
+public enum Text
+{
+	Points,
+	Level,
+	Stage,
+	HighScores,
+	MoreGames,
+	Play,
+	Menu,
+	NewGame,
+	Player,
+	Options,
+	Sounds,
+	Music,
+	Language,
+	Tutorial1,
+	Tutorial2,
+	Tutorial3,
+	GameOver,
+	NewHighScore,
+	Skip,
+	MoreFreeGames,
+	YourName,
+	YourScore,
+	YourHighScore,
+	TapToChange,
+	Computer,
+	Pause,
+	Resume,
+	Tutorial,
+	Custom,
+	Next,
+	Restart,
+	IAPFunTittle,
+	IAPFunDescription,
+	IAPKidsTittle,
+	IAPKidsDescription,
+	FunMode,
+	KidsMode,
+	NormalMode,
+	Yes,
+	No,
+	More,
+	ClassicType,
+	SudenDeathType,
+	TimeAttackType,
+	PracticeType,
+	/// <summary>
+	/// Tutorial22, Tutorial23 and Tutorial33 were appended here rather than next to Tutorial1 to
+	/// Tutorial3, keeping earlier numbers fixed.
+	/// </summary>
+	Tutorial22,
+	Tutorial23,
+	Tutorial33,
+	IAPBabyTittle,
+	IAPBabyDescription,
+	IAPDeluxeTittle,
+	IAPDeluxeDescription,
+	BabyMode,
+	DeluxeMode,
+	TutorialHighSwipeLongGo,
+	Lesson1,
+	Lesson2,
+	Lesson3,
+	Lesson4,
+	Lesson5,
+	Lesson6,
+	Lesson7,
+	Lesson8,
+	/// <summary>
+	/// Lesson51 to Lesson53 sit after Lesson8 and before Lesson9, so their order here does not
+	/// follow their names.
+	/// </summary>
+	Lesson51,
+	Lesson52,
+	Lesson53,
+	Lesson9
+}

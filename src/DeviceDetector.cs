@@ -1,13 +1,5 @@
 using UnityEngine;
 
-public enum DeviceType 
-{
-	iPhone3GS,
-	iPhone4,
-	iPad1, 
-	iPad3	
-}
-
 public class DeviceDetector : MonoBehaviour {
 	
 	public static DeviceDetector instance;

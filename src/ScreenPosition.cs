@@ -1,8 +1,0 @@
-/// <summary>
-/// left is zero, so an unset position reads as left.
-/// </summary>
-public enum ScreenPosition
-{
-	left,
-	right
-}

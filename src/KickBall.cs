@@ -395,13 +395,13 @@ public class KickBall : MonoBehaviour
         // Index 0 still holds the absolute press position. Zeroing it makes every stored point an
         // offset from a swipe origin at (0,0,0).
         TouchVectors[0] = Vector3.zero;
-        DistanceTwoDot = Vector3.Distance(Vector3.zero, TouchVectors.GetLastElementList())/Screen.height;
+        DistanceTwoDot = Vector3.Distance(Vector3.zero, MyFunctions.MyFunctions.GetLastElementList(TouchVectors))/Screen.height;
        
         DistanceAllDots = GetTouchDistance();
 
         // Only the vertical part of the last offset counts as "up". Dividing by Screen.height
         // makes it independent of resolution, and it is clamped to [MinDistanceUP, MaxDistanceUP].
-        DistanceUPHelper.y = TouchVectors.GetLastElementList().y;
+        DistanceUPHelper.y = MyFunctions.MyFunctions.GetLastElementList(TouchVectors).y;
         DistanceUP = Mathf.Clamp(Vector3.Distance(Vector3.zero, DistanceUPHelper)/Screen.height, MinDistanceUP,
                                  MaxDistanceUP);
 
@@ -583,7 +583,7 @@ public class KickBall : MonoBehaviour
     //Wyliczenie największego odchylenia od prostej AB
     private float CountMaxOdchylenie()
     {
-        Vector3 Koniec = TouchVectors.GetLastElementList();
+        Vector3 Koniec = MyFunctions.MyFunctions.GetLastElementList(TouchVectors);
         //obliczenie wsp ukladu
         float A = 1;
         // A is the slope of the chord from the origin to the end point. B is the slope of a line
@@ -688,7 +688,7 @@ public class KickBall : MonoBehaviour
         float kickTime = Time.time - TouchReadStartTime - SwipeTimeCorrection;
         kickTime = Mathf.Max(MinKickTime, Mathf.Min(MaxKickTime, kickTime));
         KickTime = kickTime;
-        speed = Mathf.Clamp(((Vector3.Distance(Vector3.zero, TouchVectors.GetLastElementList()))/Screen.height)/kickTime,
+        speed = Mathf.Clamp(((Vector3.Distance(Vector3.zero, MyFunctions.MyFunctions.GetLastElementList(TouchVectors)))/Screen.height)/kickTime,
                             MinSpeed, MaxSpeed);
 
         return speed;

@@ -135,10 +135,13 @@ public class EverythingManager : MonoBehaviour {
 	}
 	
 	public void moveTitleSettingsToUp() {
+		title.transform.localPosition=new Vector3(title.transform.localPosition.x, TITLE_UP_Y, title.transform.localPosition.z);
+		settings.transform.localPosition=new Vector3(settings.transform.localPosition.x, SETTINGS_UP_Y, settings.transform.localPosition.z);
 	}
 	
 	public void moveTitleSettingsToDown() {
-		
+		title.transform.localPosition=new Vector3(title.transform.localPosition.x, TITLE_DOWN_Y, title.transform.localPosition.z);
+		settings.transform.localPosition=new Vector3(settings.transform.localPosition.x, SETTINGS_DOWN_Y, settings.transform.localPosition.z);
 	}
 	
 	

@@ -24,8 +24,9 @@ public class GameCenterController : MonoBehaviour {
 	public SpriteText textWorldRank;
 	void Start () {
 
-		// Only ShowGameCenter is wired here; ShowGameCenter2 gets no handler in this class.
+		// Both leaderboard buttons show the leaderboards.
 		ShowGameCenter.EOnPressEnd += ShowLeaderBoard;
+		ShowGameCenter2.EOnPressEnd += ShowLeaderBoard;
 		
 		UnityEngine.Debug.Log("INITIALIZING SWARM!");
 		Swarm.init(swarmApplicationId, swarmApplicationKey);

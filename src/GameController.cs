@@ -165,6 +165,13 @@ public class GameController : MonoBehaviour
         PauseButton.EOnPressEnd += Pause;
         ResumeButton.EOnPressEnd += Resume;
         BackToMenu1.EOnPressEnd += EndGame;
+        BackToMenu2.EOnPressEnd += EndGame;
+        BackToMenu3.EOnPressEnd += EndGame;
+        BackToMenu4.EOnPressEnd += EndGame;
+        BackToMenu5.EOnPressEnd += EndGame;
+        BackToMenu6.EOnPressEnd += EndGame;
+        RestartButton.EOnPressEnd += Restart;
+        nextButTut3.EOnPressEnd += Skip;
         PlayAgain.EOnPressEnd += Restart;
 
         Tutorial.EOnPressEnd += TutorialStart;
@@ -207,7 +214,9 @@ public class GameController : MonoBehaviour
         SoundValue = Mathf.Min(Mathf.Max(PlayerPrefs.GetFloat("SoundValue", 0.5f), 0.0f), 1.0f);
         MusicValue = Mathf.Min(Mathf.Max(PlayerPrefs.GetFloat("MusicValue", 0.5f), 0.0f), 1.0f);
        
+        InputButton.EOnPressStart += KeyboardButton;
         InputButton2.EOnPressStart += KeyboardButton2;
+        AttachCountryButtonsEvent();
         TextController.instance.ReloadFont();
 
         PluginManagerScript.Instance.ShowAdmob(true);
@@ -603,6 +612,7 @@ public class GameController : MonoBehaviour
         
         PlayerDuelManager.DuelGame = false;
         Time.timeScale = 1;
+        TimerController.instance.Stop();
         UI.instance.ShowBonusPoints();
         CameraRotator.instance.BackToStartPosition();
         KickBall.instance.EndKick();
@@ -669,6 +679,20 @@ public class GameController : MonoBehaviour
     }
     public void UpdateFlags()
     {
+        if (ShooterFlag != null)
+            Destroy(ShooterFlag.gameObject);
+        if (DeffenderFlag != null)
+            Destroy(DeffenderFlag.gameObject);
+        ShooterFlag = Instantiate(FlagsPrefabs[(int)ShooterCountry], ShooterFlagposition.position, ShooterFlagposition.rotation) as Transform;
+        ShooterFlag.parent = ShooterFlagposition;
+        DeffenderFlag = Instantiate(FlagsPrefabs[(int)DeffenderCountry], DeffenderFlagposition.position, DeffenderFlagposition.rotation) as Transform;
+        DeffenderFlag.parent = DeffenderFlagposition;
+        ShooterShirt.color = ShirtsColor[(int)ShooterCountry];
+        ShooterShort.color = ShortsColor[(int)ShooterCountry];
+        DeffenderShirt.color = ShirtsColor[(int)DeffenderCountry];
+        DeffenderShirt2.color = ShirtsColor[(int)DeffenderCountry];
+        DeffenderShort.color = ShortsColor[(int)DeffenderCountry];
+        DeffenderShort2.color = ShortsColor[(int)DeffenderCountry];
     }
     public void StartGame()
     {
@@ -726,6 +750,24 @@ public class GameController : MonoBehaviour
 
     void AttachCountryButtonsEvent()
     {
+        anglia.EOnPressEnd += anglia_EOnPressEnd;
+        chorwacja.EOnPressEnd += chorwacja_EOnPressEnd;
+        czechy.EOnPressEnd += czechy_EOnPressEnd;
+        dania.EOnPressEnd += dania_EOnPressEnd;
+        francja.EOnPressEnd += francja_EOnPressEnd;
+        grecja.EOnPressEnd += grecja_EOnPressEnd;
+        hiszpania.EOnPressEnd += hiszpania_EOnPressEnd;
+        irlandia.EOnPressEnd += irlandia_EOnPressEnd;
+        niderlandy.EOnPressEnd += niderlandy_EOnPressEnd;
+        niemcy.EOnPressEnd += niemcy_EOnPressEnd;
+        polska.EOnPressEnd += polska_EOnPressEnd;
+        portugalia.EOnPressEnd += portugalia_EOnPressEnd;
+        rosja.EOnPressEnd += rosja_EOnPressEnd;
+        szwecja.EOnPressEnd += szwecja_EOnPressEnd;
+        ukraina.EOnPressEnd += ukraina_EOnPressEnd;
+        wlochy.EOnPressEnd += wlochy_EOnPressEnd;
+        ChangeShooterButton.EOnPress += ChangeShooterButton_EOnPress;
+        ChangeDeffenderButton.EOnPressEnd += ChangeDeffenderButton_EOnPressEnd;
     }
 
     void ChangeDeffenderButton_EOnPressEnd(Camera PressedCamera)

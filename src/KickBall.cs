@@ -627,7 +627,7 @@ public class KickBall : MonoBehaviour
         }
         // A bulge of 40 px or more counts as a curved swipe and shows the tutorial's next button
         // after 2 s, but only while that panel's root is active.
-        if (MaxOdch >= 40)
+        if (Mathf.Abs(MaxOdch) >= 40)
         {
             if (GameController.instance.nextButton2.transform.parent.parent.parent.gameObject.active)
             {

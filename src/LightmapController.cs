@@ -171,10 +171,14 @@ public class LightmapController : MonoBehaviour
 
     public void ShootingStart()
     {
+        lightMode = LightMode.shooting;
+        animType = LightAnimationType.Shooting;
     }
 
     public void ShootingEnd()
     {
+        lightMode = LightMode.all;
+        animType = LightAnimationType.RectRotating;
     }
     #region =========== Animations ===============
 
@@ -369,7 +373,7 @@ public class LightmapController : MonoBehaviour
         }
     }
 
-    void Updates()
+    void Update()
     {
         foreach (LightController light in Lights)
             light.Update();

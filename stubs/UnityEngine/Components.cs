@@ -271,12 +271,6 @@ namespace UnityEngine
 
         public bool isPlaying { get { return states.Exists(s => s.enabled); } }
 
-        public bool IsPlaying(string name)
-        {
-            AnimationState s = states.Find(x => x.name == name);
-            return s != null && s.enabled;
-        }
-
         // Stops the others; a clip already playing goes on from where it is.
         public bool Play(string name)
         {

@@ -14,7 +14,6 @@ namespace UnityEngine
     {
         public int fingerId { get; set; }
         public Vector2 position { get; set; }
-        public Vector2 deltaPosition { get; set; }
         public TouchPhase phase { get; set; }
     }
 
@@ -47,7 +46,6 @@ namespace UnityEngine
         }
 
         public static Touch[] touches { get { return (Touch[])current.Clone(); } }
-        public static int touchCount { get { return current.Length; } }
     }
 
     // GUI rectangles are in pixels from the top left (mouse positions run from the bottom left).

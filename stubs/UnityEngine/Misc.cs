@@ -21,7 +21,6 @@ namespace UnityEngine
         public static float smoothDeltaTime { get { return deltaTime; } }
         public static float timeSinceLevelLoad { get { return time; } }
         public static float realtimeSinceStartup { get { return (float)realtime; } }
-        public static int frameCount { get { return frames; } }
 
         internal static void Reset()
         {

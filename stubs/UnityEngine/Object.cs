@@ -551,11 +551,6 @@ namespace UnityEngine
         {
             Host.StopCoroutines(this, methodName);
         }
-
-        public static void print(object message)
-        {
-            Debug.Log(message);
-        }
     }
 
     // Calls script methods by name, as SendMessage and the engine's own messages do.

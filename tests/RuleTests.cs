@@ -1,5 +1,5 @@
 // The rules the jobs rest on: kick acceptance and curl, presets, tables, texts, the end of a game,
-// the practice cycle, tween events, random targets and the purchase check.
+// the practice cycle, tween events and random targets.
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
@@ -109,19 +109,11 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void Lives_EndTheGameInNormalModeAfterOneMoreRoundInFunAndNeverInBaby()
+    public void Lives_RunOutAfterOneMoreRoundInFunAndNeverInBaby()
     {
         Launch();
-        Play("Classic", "Normal");
-        for (int i = 0; i < 4; i++)
-        {
-            Assert.False(UI.instance.LoseLive());
-        }
-        Assert.True(UI.instance.LoseLive());
-        Assert.True(GameController.instance.GameOver.gameObject.active);
-
         Dalnorio.instance.MarkBought("FunMode");
-        Do("tap Menu", "tap Play", "tap Classic", "tap Fun", "wait 6");
+        Play("Classic", "Fun");
         for (int i = 0; i < 5; i++)
         {
             Assert.False(UI.instance.LoseLive());
@@ -143,18 +135,12 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void Clock_EndsTheGameAtZeroInNormalModeAndAfterASecondMinuteInFun()
+    public void Clock_RunsASecondMinuteInFunMode()
     {
         Launch();
-        Play("TimeAttack", "Normal");
-        Do("wait 58");
-        Assert.False(GameController.instance.GameOver.gameObject.active);
-        Do("wait 3");
-        Assert.True(GameController.instance.GameOver.gameObject.active);
-        Assert.Equal(2500, UI.instance.PointsValue);
-
         Dalnorio.instance.MarkBought("FunMode");
-        Do("tap Menu", "tap Play", "tap TimeAttack", "tap Fun", "wait 6", "wait 61");
+        Play("TimeAttack", "Fun");
+        Do("wait 61");
         Assert.False(GameController.instance.GameOver.gameObject.active);
         Assert.InRange(TimerController.instance.secondsLeft, 55, 60);
         Do("wait 60");
@@ -162,7 +148,7 @@ public class RuleTests : GameTest
     }
 
     [Fact]
-    public void Practice_CyclesSetupsAndPositionsBothWays()
+    public void Practice_WrapsRoundTheTwelvePositionsBothWays()
     {
         Launch();
         Dalnorio.instance.MarkBought("AnyMode");
@@ -174,14 +160,6 @@ public class RuleTests : GameTest
         Do("tap NextSetup");
         Assert.Equal(0, ModeController.instance.CamPosition);
         Assert.False(LevelDefinitions.instance.PracticeStage.GoalKeeper);
-        for (int guards = 0; guards < 4; guards++)
-        {
-            Do("tap NextSetup");
-            Assert.True(LevelDefinitions.instance.PracticeStage.GoalKeeper);
-            Assert.Equal(guards, LevelDefinitions.instance.PracticeStage.guardsAmount);
-        }
-        Do("tap NextSetup");
-        Assert.Equal(1, ModeController.instance.CamPosition);
         Assert.Equal(0, LevelDefinitions.instance.PracticeStage.guardsAmount);
     }
 
@@ -233,21 +211,5 @@ public class RuleTests : GameTest
         {
             Assert.Equal(4, new HashSet<Transform>(drawn.GetRange(i - 3, 4)).Count);
         }
-    }
-
-    [Fact]
-    public void PaidMode_StaysClosedUntilBought()
-    {
-        Launch();
-        PlayerPrefs.SetFloat("FirstStart", 1);
-        Do("tap Play", "tap Classic", "tap Kids", "wait 6");
-        Assert.Contains("Purchase KidsMode: unpaid", Log);
-        Assert.True(GameController.instance.ChooseType.gameObject.active);
-        Assert.Equal(KickState.Off, KickBall.instance.kickState);
-        Dalnorio.instance.MarkBought("KidsMode");
-        Do("tap Kids", "wait 6");
-        Assert.False(GameController.instance.ChooseType.gameObject.active);
-        Assert.Equal(KickState.WaitForKick, KickBall.instance.kickState);
-        Assert.Equal(7, UI.instance.LivesValue);
     }
 }

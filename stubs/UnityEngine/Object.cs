@@ -327,47 +327,17 @@ namespace UnityEngine
             }
         }
 
-        public void SendMessage(string methodName)
-        {
-            SendMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        }
-
-        public void SendMessage(string methodName, object value)
-        {
-            SendMessage(methodName, value, SendMessageOptions.RequireReceiver);
-        }
-
         public void SendMessage(string methodName, SendMessageOptions options)
         {
-            SendMessage(methodName, null, options);
-        }
-
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
-        {
-            if (!Messages.Send(this, methodName, value) && options == SendMessageOptions.RequireReceiver)
+            if (!Messages.Send(this, methodName, null) && options == SendMessageOptions.RequireReceiver)
             {
                 Debug.LogError("SendMessage " + methodName + " has no receiver!");
             }
         }
 
-        public void BroadcastMessage(string methodName)
-        {
-            BroadcastMessage(methodName, null, SendMessageOptions.RequireReceiver);
-        }
-
-        public void BroadcastMessage(string methodName, object value)
-        {
-            BroadcastMessage(methodName, value, SendMessageOptions.RequireReceiver);
-        }
-
         public void BroadcastMessage(string methodName, SendMessageOptions options)
         {
-            BroadcastMessage(methodName, null, options);
-        }
-
-        public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
-        {
-            if (!Broadcast(methodName, value) && options == SendMessageOptions.RequireReceiver)
+            if (!Broadcast(methodName, null) && options == SendMessageOptions.RequireReceiver)
             {
                 Debug.LogError("BroadcastMessage " + methodName + " has no receiver!");
             }
@@ -458,44 +428,14 @@ namespace UnityEngine
             return go.GetComponentsInChildren<T>(includeInactive);
         }
 
-        public void SendMessage(string methodName)
-        {
-            go.SendMessage(methodName);
-        }
-
-        public void SendMessage(string methodName, object value)
-        {
-            go.SendMessage(methodName, value);
-        }
-
         public void SendMessage(string methodName, SendMessageOptions options)
         {
             go.SendMessage(methodName, options);
         }
 
-        public void SendMessage(string methodName, object value, SendMessageOptions options)
-        {
-            go.SendMessage(methodName, value, options);
-        }
-
-        public void BroadcastMessage(string methodName)
-        {
-            go.BroadcastMessage(methodName);
-        }
-
-        public void BroadcastMessage(string methodName, object value)
-        {
-            go.BroadcastMessage(methodName, value);
-        }
-
         public void BroadcastMessage(string methodName, SendMessageOptions options)
         {
             go.BroadcastMessage(methodName, options);
-        }
-
-        public void BroadcastMessage(string methodName, object value, SendMessageOptions options)
-        {
-            go.BroadcastMessage(methodName, value, options);
         }
 
         // Fixes the engine state of a copy made by Instantiate.

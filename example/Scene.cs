@@ -492,7 +492,7 @@ public static class Scene
         timer.TimerText = Caption(p, "Clock", 880, 600, Text.Custom, MyFont.SoccerPoints, false);
         timer.TimerText.gameObject.AddComponent<SidePositioning>().position = ScreenPosition.right;
         game.PauseButton = MakeButton(p, "PauseButton", Slot(), Text.Pause, pause);
-        mode.SwitchPositionButton = MakeButton(p, "NextSetup", Slot(), Text.Next);
+        mode.SwitchPositionButton = MakeButton(p, "NextSetup", Slot(), Text.Points, null, CustomText.None, false);
         mode.SwitchDeffenderButton = MakeButton(p, "PreviousSetup", Slot(), Text.Points, null, CustomText.None, false);
 
         // The life balls belong to no panel: UI shows and hides them.

@@ -35,6 +35,7 @@ public class AdditionalSecondShow : MonoBehaviour {
 		switch(ModeController.instance.gameType){
 			case(GameType.Classic):
 			case(GameType.Practice):
+			RestartSeconds();
 			break;
 		default:
 		// Only one popup exists at a time. A new one replaces the old one.

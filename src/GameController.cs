@@ -218,6 +218,7 @@ public class GameController : MonoBehaviour
         InputButton2.EOnPressStart += KeyboardButton2;
         AttachCountryButtonsEvent();
         TextController.instance.ReloadFont();
+        MainMenu.Show();
 
         PluginManagerScript.Instance.ShowAdmob(true);
 
@@ -594,6 +595,7 @@ public class GameController : MonoBehaviour
         // 1500.
         UI.instance.AddPoints(UI.instance.LivesValue * 500);
         Dalnorio.instance.GameEnd();
+        TimerController.instance.Stop();
         GameOver.Show();
 
         UI.instance.ShowBonusPoints();
@@ -613,6 +615,11 @@ public class GameController : MonoBehaviour
         PlayerDuelManager.DuelGame = false;
         Time.timeScale = 1;
         TimerController.instance.Stop();
+        KickBall.instance.currentTutorialStage = TutorialStage.Tutorial6;
+        finger1.SetActiveRecursively(false);
+        finger2.SetActiveRecursively(false);
+        finger3.SetActiveRecursively(false);
+        finger4.SetActiveRecursively(false);
         UI.instance.ShowBonusPoints();
         CameraRotator.instance.BackToStartPosition();
         KickBall.instance.EndKick();

@@ -192,5 +192,11 @@ public class ModeController : MonoBehaviour {
 		}	
 	}
 	void SetGameType(GameType newGameMode){
+		// The set-up buttons take touches and show only in Practice.
+		bool practice = newGameMode == GameType.Practice;
+		SwitchPositionButton.collider.enabled = practice;
+		SwitchPositionButton.renderer.enabled = practice;
+		SwitchDeffenderButton.collider.enabled = practice;
+		SwitchDeffenderButton.renderer.enabled = practice;
 	}
 }

@@ -86,4 +86,10 @@ public class TimerController : MonoBehaviour {
 			GameController.instance.UpdateScores();
 		}
 	}
+
+	void LateUpdate () {
+		// A panel's show switches the clock text back on; it shows only in the timed types.
+		if (ModeController.instance.gameType != GameType.TimeAttack && ModeController.instance.gameType != GameType.SudenDeath)
+			Hide();
+	}
 }

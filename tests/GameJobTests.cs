@@ -35,6 +35,7 @@ public class GameJobTests : GameTest
         Assert.Equal("MainMenu", Current);
         Assert.Equal("SPIELEN", Label("Play"));
         Assert.Equal("WEITERE SPIELE", Label("MoreGames"));
+        Assert.Equal("HÖCHSTPUNKTE", Label("HighScores"));
         Assert.True(PluginManagerScript.Instance.bannerShown);
         Do("tap Play");
         Assert.Equal("SoccerRedBigM", Caption("NewGamePanel", "Title").fontMaterial.name);
@@ -86,6 +87,10 @@ public class GameJobTests : GameTest
         Assert.Equal("UIPanel", Current);
         Assert.Equal(GameType.TimeAttack, ModeController.instance.gameType);
         Assert.Equal(5, UI.instance.LivesValue);
+        // Leaving the tutorial by its menu left no tutorial step behind; the set-up buttons are Practice's.
+        Assert.Single(KickBall.instance.target);
+        Assert.False(GameController.instance.finger1.active);
+        Assert.False(Program.Do("tap NextSetup"));
     }
 
     [Fact]

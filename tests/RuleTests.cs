@@ -148,6 +148,34 @@ public class RuleTests : GameTest
     }
 
     [Fact]
+    public void Clock_StopsWhenTheBallsRunOut()
+    {
+        Launch();
+        Play("TimeAttack", "Normal");
+        for (int i = 0; i < 5; i++)
+        {
+            Kick(Miss);
+        }
+        Assert.True(GameController.instance.GameOver.gameObject.active);
+        Do("tap Menu", "wait 60");
+        Assert.Equal("MainMenu", PanelManager.instance.currentPanel.name);
+        Assert.Single(System.Text.RegularExpressions.Regex.Matches(Log, "Swarm score 0 to leaderboard 1"));
+    }
+
+    // A target hit in Classic shows no seconds, then or in a later timed game.
+    [Fact]
+    public void Seconds_OfAnUntimedHitAreDropped()
+    {
+        Launch();
+        Play("Classic", "Normal");
+        KickBall.instance.target[0].position = new Vector3(-30, 0.93f, 0);
+        Kick(Goal);
+        Assert.Equal(20, UI.instance.PointsValue);
+        Do("tap PauseButton", "tap Menu", "tap Play", "tap TimeAttack", "wait 1");
+        Assert.DoesNotContain(Object.FindObjectsOfType(typeof(SpriteText)), t => ((SpriteText)t).Text.EndsWith(" SEC"));
+    }
+
+    [Fact]
     public void Practice_WrapsRoundTheTwelvePositionsBothWays()
     {
         Launch();

@@ -56,6 +56,7 @@ public class ScreenJobTests : GameTest
         Do("tap Resume");
         Assert.Equal("UIPanel", PanelManager.instance.currentPanel.name);
         Assert.Equal(1, Time.timeScale);
+        Assert.False(TimerController.instance.TimerText.gameObject.active);
         Do("tap PauseButton", "tap Restart", "wait 0.5");
         Assert.Equal("UIPanel", PanelManager.instance.currentPanel.name);
         Assert.Equal(0, UI.instance.PointsValue);

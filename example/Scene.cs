@@ -459,6 +459,9 @@ public static class Scene
         game.ShooterFlagposition = Put(Child(p.transform, "ShooterFlag", Vector3.zero), Px(300, 500, 0)).transform;
         game.DeffenderFlagposition = Put(Child(p.transform, "DefenderFlag", Vector3.zero), Px(660, 500, 0)).transform;
         game.FlagsPrefabs = new List<Transform>();
+        // The keeper wears the defender's first kit, the wall's guards the second.
+        game.DeffenderShirt = Find("GoalKeeper").renderer.sharedMaterial;
+        game.DeffenderShirt2 = Find<GuardsController>("GuardsController").GuardPrefab.renderer.sharedMaterial;
         game.ShirtsColor = new List<Color>(shirts);
         game.ShortsColor = new List<Color>(shorts);
         foreach (Country country in System.Enum.GetValues(typeof(Country)))

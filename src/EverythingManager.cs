@@ -23,6 +23,7 @@ public class EverythingManager : MonoBehaviour {
 		// nothing here ever unsubscribes.
 		PluginManagerScript.Instance.RateThisApp += new PluginManagerScript.RateThisAppEventHandler(rateThisAppEvent);
 		RateThisApp.Instance.closeRateAppEvent += new CloseRateThisApp(closeRateThisApp);
+		EtceteraAndroid.mailComposerFinishedEvent += new System.Action<string>(MailFinished);
 		
 		
 		// Only IPHONE3GS and IPHONE4 shrink the rate dialog boards, to 0.9 in x and y with z kept

@@ -46,6 +46,7 @@ public class GameCenterController : MonoBehaviour {
 	{
 		retrieveScoresLoaded=0;
 		findMyId=false;
+		HighScores.instance.worldRank=SwarmLeaderboard.getPlayerRank(LeaderBoardID);
 	}
 	
 	/// <summary>
@@ -56,6 +57,7 @@ public class GameCenterController : MonoBehaviour {
 		UnityEngine.Debug.Log("Report Score");
 		SwarmLeaderboard.submitScore(LeaderBoardID,score);
 		ReportScoreTotalGoal();
+		ReportScoreFinished();
 	}
 	
 	public void ShowLeaderBoard(Camera dummyCamera) {

@@ -942,6 +942,7 @@ public class KickBall : MonoBehaviour
                     {
                         if (LevelDefinitions.instance.currentStage != LevelDefinitions.instance.stages.Count - 1)
                         {
+                            LightmapController.instance.ShowOffAnimStart();
                             ShootCamera.animation.Play("ShowOffAnimation");
                             NextStageAnimation.gameObject.active = true;
                             NextStageAnimation.SendMessage("ShowPanel", SendMessageOptions.DontRequireReceiver);
@@ -1003,6 +1004,7 @@ public class KickBall : MonoBehaviour
             yield return new WaitForEndOfFrame();
         }
         animationSkip = false;
+        LightmapController.instance.ShowOffAnimEnd();
         LoadStage(LevelDefinitions.instance.GetCurrentStage());
         switch (ModeController.instance.gameType)
         {

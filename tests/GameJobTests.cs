@@ -203,7 +203,10 @@ public class GameJobTests : GameTest
         Assert.Equal(50, UI.instance.PointsValue);
         Assert.True(KickBall.instance.NextStageAnimation.gameObject.active);
         Assert.Equal("LEVEL 2", KickBall.instance.NextStageAnimation.Text);
+        Assert.Equal(LightMode.all, LightmapController.instance.lightMode);
+        Assert.Equal(LightAnimationType.RectRotating, LightmapController.instance.animType);
         Do("wait 6");
+        Assert.Equal(LightMode.shooting, LightmapController.instance.lightMode);
         Kick(Miss);
         Assert.Contains("PlayOneShot boo", Log);
         Assert.Equal(4, UI.instance.LivesValue);

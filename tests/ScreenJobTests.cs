@@ -16,21 +16,17 @@ public class ScreenJobTests : GameTest
         return Scene.Find(name).transform.localPosition.y;
     }
 
-    // A saved Kids Time Attack score shows after picking Kids and stepping the type twice.
+    // A Kids Time Attack score, saved and reported, shows after picking Kids and stepping the type
+    // twice; the leaderboard ranks it.
     [Fact]
     public void HighScoreScreen_ShowsTablesTypesAndWorldRank()
     {
         Launch();
-        PlayerPrefs.SetFloat("haveScores11", 1);
-        for (int i = 0; i < 10; i++)
-        {
-            PlayerPrefs.SetFloat("Score11" + i, i == 0 ? 40 : 0);
-            PlayerPrefs.SetString("Name11" + i, i == 0 ? "KIM" : "");
-        }
+        HighScores.instance.AddScore(new Score(40, "KIM"), GameMode.Kids, GameType.TimeAttack);
         Do("tap HighScores");
         Assert.True(Scene.Find("NormalTable").active);
         Assert.Equal("CLASSIC", Shown("HighScoresPanel", "Type"));
-        Assert.Equal("22", Shown("HighScoresPanel", "WorldRank"));
+        Assert.Equal("1", Shown("HighScoresPanel", "WorldRank"));
         Do("tap KidsScores", "tap NextType", "tap NextType");
         Assert.True(Scene.Find("KidsTable").active);
         Assert.False(Scene.Find("NormalTable").active);
@@ -82,6 +78,8 @@ public class ScreenJobTests : GameTest
         Assert.Equal(new Color(1, 1, 1), GameController.instance.ShooterShort.color);
         Assert.Equal(new Color(0.8f, 0, 0), GameController.instance.DeffenderShirt.color);
         Assert.Equal(new Color(0, 0.2f, 0.8f), GameController.instance.DeffenderShort2.color);
+        Assert.Equal(new Color(0.8f, 0, 0), GoalKeeperController.instance.goalKeeper.renderer.sharedMaterial.color);
+        Assert.Equal(new Color(0.8f, 0, 0), GuardsController.instance.GuardPrefab.renderer.sharedMaterial.color);
     }
 
     // Five steps forward reach the second position; one back returns to the first with a full wall.
@@ -122,13 +120,19 @@ public class ScreenJobTests : GameTest
         Assert.Contains("OpenURL https://apps.example/free-kick", Log);
         Assert.InRange(Board("DoYouLikeBoard"), 19.5f, 20.5f);
         Assert.Equal(1, PlayerPrefs.GetInt("PERMANENTLY_DISABLE_RATE_APP_POP_UP"));
-        Do("rate", "wait 0.5", "touch ThereIsAProblem");
-        Assert.InRange(Board("IndependentDeveloperBoard"), -0.5f, 0.5f);
-        Do("touch IUnderstand");
-        Assert.Contains("E-mail composer: to support@gamestudio.example, subject Report about \"Free Kick\"", Log);
+        Do("rate", "wait 0.5");
+        Assert.InRange(Board("DoYouLikeBoard"), 19.5f, 20.5f);
+        // A new install: close, then write; the composer's end frees the banner.
+        Launch();
         Do("rate", "wait 0.5", "touch CloseRateThisApp", "wait 0.5");
         Assert.InRange(Board("DoYouLikeBoard"), 19.5f, 20.5f);
         Assert.False(PluginManagerScript.Instance.LOCK_BANNER);
+        Do("rate", "wait 0.5", "touch ThereIsAProblem");
+        Assert.InRange(Board("IndependentDeveloperBoard"), -0.5f, 0.5f);
+        Do("touch IUnderstand", "tap HighScores");
+        Assert.Contains("E-mail composer: to support@gamestudio.example, subject Report about \"Free Kick\"", Log);
+        Assert.False(PluginManagerScript.Instance.bannerShown);
+        Assert.Equal(-0.3499855f, Scene.Find("MainMenu").transform.Find("Title").localPosition.y, 4);
     }
 
     // Both show buttons, then a game of one goal: score 10 and 1 goal in total reported.

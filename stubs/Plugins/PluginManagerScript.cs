@@ -59,11 +59,11 @@ public class PluginManagerScript : MonoBehaviour
     }
 
     /// <summary>
-    /// The host's request for a rating.
+    /// The host's request for a rating; none once the player has rated or written.
     /// </summary>
     public void AskForRating()
     {
-        if (RateThisApp != null)
+        if (RateThisApp != null && PlayerPrefs.GetInt("PERMANENTLY_DISABLE_RATE_APP_POP_UP", 0) != 1)
             RateThisApp();
     }
 }

@@ -1,4 +1,5 @@
-// Stand-in for the Swarm leaderboard service: records the set-up and the submitted scores, and logs.
+// Stand-in for the Swarm leaderboard service: records the set-up and the submitted scores, answers
+// the player's rank on a board from them, and logs.
 using System.Collections.Generic;
 using UnityEngine;
 
@@ -28,5 +29,17 @@ public static class SwarmLeaderboard
     {
         submitted.Add(new KeyValuePair<int, float>(leaderboardId, score));
         Debug.Log("Swarm score " + score + " to leaderboard " + leaderboardId);
+    }
+
+    // The player's place on a board: the scores held here are all this player's, so once the
+    // player has one there the best of them leads the board; 0 before.
+    public static int getPlayerRank(int leaderboardId)
+    {
+        foreach (KeyValuePair<int, float> entry in submitted)
+        {
+            if (entry.Key == leaderboardId)
+                return 1;
+        }
+        return 0;
     }
 }

@@ -110,7 +110,7 @@ public class AnimMaster : MonoBehaviour
     /// <summary>
     /// A destroyed object ends the animation and raises only the null event, never the stop event.
     /// </summary>
-    bool ObjectIsNull(int ID, GameObject go)
+    bool ObjectIsNull(int ID, UnityEngine.Object go)
     {
         if (go == null)
         {
@@ -342,7 +342,7 @@ public class AnimMaster : MonoBehaviour
         while (Time.time - startCoroutineTime < time)
         {
             yield return new WaitForEndOfFrame();
-            if (ObjectIsNull(ID, cam.gameObject)) break;
+            if (ObjectIsNull(ID, cam)) break;
             if (Interrupt(ID))
                 break;
             cam.orthographicSize = Mathf.Lerp(startSize, toSize, (Time.time - startCoroutineTime) / time);

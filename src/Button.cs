@@ -182,6 +182,7 @@ public class Button : MonoBehaviour {
 				OffRenderer.transform.localScale=new Vector3(1f,1f,1f);	
 				LastPressedTime = 0;
 				ButtonManager.instace.BlockInputEnd();
+				stateON=false;
 				if(animate)
 					OffState();
 				if(EOnPressEnd!=null)

@@ -14,6 +14,7 @@ public class ButtonObserver : MonoBehaviour
 	
 	void Start () 
 	{
+		trans = transform;
 		// The layer is random and only set at runtime, so TouchObserver treats only objects with
 		// an observer as hits.
 		gameObject.layer = TouchObserver.Instance.AllowedLayer;

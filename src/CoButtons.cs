@@ -25,12 +25,12 @@ public class CoButtons : MonoBehaviour {
 			for ( int i = 0; i < myCoButtons.Count; i ++ )
 			{
 				// Picks the button that sits furthest right of its slot, measured relative to the
-				// current pick; the others are then spaced nextButtonXPosition apart around it.
+				// first button's slot; the others are then spaced nextButtonXPosition apart around it.
 				// Example: spacing 2, x values 0, 3, 4 give button 1 as anchor, so the row becomes
 				// 1, 3, 5.
-				if ( ( myCoButtons[i].transform.parent.parent.position.x - (i * nextButtonXPosition) - myCoButtons[wichFurther].transform.parent.parent.position.x) > distance )
+				if ( ( myCoButtons[i].transform.parent.parent.position.x - (i * nextButtonXPosition) - myCoButtons[0].transform.parent.parent.position.x) > distance )
 				{
-					distance = myCoButtons[i].transform.parent.parent.position.x - (i * nextButtonXPosition) - myCoButtons[wichFurther].transform.parent.parent.position.x;
+					distance = myCoButtons[i].transform.parent.parent.position.x - (i * nextButtonXPosition) - myCoButtons[0].transform.parent.parent.position.x;
 					wichFurther = i;	
 				}
 			}

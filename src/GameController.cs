@@ -224,14 +224,10 @@ public class GameController : MonoBehaviour
 
     }
 
-    /// <summary>
-    /// TutorialPanel25 is not part of this check, so while only that panel is open this returns
-    /// false.
-    /// </summary>
     public bool IsTutorial() {
         if (TutorialPanel1.gameObject.active || TutorialPanel12.gameObject.active
             || TutorialPanel15.gameObject.active || TutorialPanel2.gameObject.active
-            || TutorialPanel3.gameObject.active)
+            || TutorialPanel25.gameObject.active || TutorialPanel3.gameObject.active)
         {
             return true;
         }

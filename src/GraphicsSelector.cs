@@ -55,7 +55,7 @@ public class GraphicsSelector : MonoBehaviour
         if (x == 1024 || x == 768){
              actType = DeviceType.IPAD2;
          }else 
-        if (x == 2048){
+        if (x == 2048 || x == 1536){
              actType = DeviceType.IPAD3;
         }
         
@@ -67,8 +67,8 @@ public class GraphicsSelector : MonoBehaviour
     public void ClearAll(){
         ipad3_game = null;
         ipad3_menu = null;
-        ipad3_rta = null;
         Destroy(ipad3_rta);
+        ipad3_rta = null;
     }
 
 

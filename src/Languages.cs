@@ -40,9 +40,8 @@ public class Languages : MonoBehaviour
 	Lang =  "SV";
 	break;
 	
-	// Danish maps to "DE", the same child as German.
 	case SystemLanguage.Danish:
-	Lang =  "DE";
+	Lang =  "DA";
 	break;
 	
 	case SystemLanguage.Korean:

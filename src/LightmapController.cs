@@ -13,6 +13,7 @@ public class LightmapController : MonoBehaviour
     LightMode lightModeValue;
     LightRendering renderingModeValue;
     LightAnimationType animTypeValue;
+    Dictionary<Renderer, int> lightmapIndices = new Dictionary<Renderer, int>();
 
     public LightRendering renderingMode
     {
@@ -216,7 +217,7 @@ public class LightmapController : MonoBehaviour
                 else
                     if (kur > areaRect.height)
                     {
-                        kur -= areaRect.width;
+                        kur -= areaRect.height;
 
                         pos = new Vector3(areaRect.xMax - kur, 0, areaRect.yMin);
                         Lights[i].AnimateCenterTo(new Vector3(areaRect.xMin, 0, areaRect.yMin), 6 * kur / perimetr);
@@ -318,7 +319,7 @@ public class LightmapController : MonoBehaviour
                 else if (kur > areaRect.height)
                 {
 
-                    pos = new Vector3(areaRect.xMax - kur + areaRect.width, 0, areaRect.yMin);
+                    pos = new Vector3(areaRect.xMax - kur + areaRect.height, 0, areaRect.yMin);
 
                 }
                 else
@@ -344,7 +345,11 @@ public class LightmapController : MonoBehaviour
     {
         Renderer[] renderers = (Renderer[])FindObjectsOfType(typeof(Renderer));
         foreach(Renderer renderer in renderers)
+        {
+            if (renderer.lightmapIndex != 0xFF)
+                lightmapIndices[renderer] = renderer.lightmapIndex;
             renderer.lightmapIndex = 0xFF;
+        }
         foreach(Light light in Reflectors)
         {
             light.enabled = true;
@@ -357,6 +362,9 @@ public class LightmapController : MonoBehaviour
         {
             light.enabled = false;
         }
+        foreach (KeyValuePair<Renderer, int> saved in lightmapIndices)
+            if (saved.Key != null)
+                saved.Key.lightmapIndex = saved.Value;
     }
 
     public void SetupLightControllers()

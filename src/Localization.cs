@@ -430,7 +430,7 @@ public class Localization : MonoBehaviour
         language.Add(Text.Language, "IDIOMA");
         language.Add(Text.Tutorial1, "PARA MARCAR UN GOL, LANZA EL BALÓN CON EL DEDO.");
         language.Add(Text.Tutorial2, "PARA LANZAR EL BALÓN CON EFECTO, DIBUJA CON EL DEDO UNA CURVA EN LA PANTALLA. \nACIERTA EN LOS BLANCOS PARA CONSEGUIR PUNTOS EXTRA. ");
-        language.Add(Text.Tutorial3, "TIENES CINCO TIROS. SI FALLAS, PIERDES UN BALÓN. CUANDO PIERDES TODOS LOS BALONES EL JUEGO SE ACABA.");
+        language.Add(Text.Tutorial3, "TIENES %L TIROS. SI FALLAS, PIERDES UN BALÓN. CUANDO PIERDES TODOS LOS BALONES EL JUEGO SE ACABA.");
         language.Add(Text.GameOver, "JUEGO TERMINADO");
         language.Add(Text.NewHighScore, "NUEVO PUNTAJE MÁS ALTO");
         language.Add(Text.Skip, "SALTAR");

@@ -65,7 +65,7 @@ public class TouchObserver : MonoBehaviour
             if (touch.phase == TouchPhase.Began) {
                 SendTouchSignals(touch);
             }
-            if (touch.phase == TouchPhase.Ended) {
+            if (touch.phase == TouchPhase.Ended || touch.phase == TouchPhase.Canceled) {
                 TouchFinished(touch);
             }
         }
@@ -91,7 +91,7 @@ public class TouchObserver : MonoBehaviour
 			
             if (hit.collider.gameObject.layer == allowedLayer) {
                 // Add throws if this finger id already has a collider, so a Began without a
-                // matching Ended breaks later presses.
+                // matching Ended or Canceled breaks later presses.
                 connectedColliders.Add(source.fingerId, hit.collider);
 				
                 int newTouch = FindAvailableTouch();
@@ -112,7 +112,7 @@ public class TouchObserver : MonoBehaviour
 		
         if (connectedColliders.ContainsKey(source.fingerId)) {
             // The slot is looked up by collider, so two fingers on one button map to the first
-            // slot found.
+            // active slot found.
             int finishedTouch = FindTouch(connectedColliders[source.fingerId]);
             if (finishedTouch >= 0) {
                 touches[finishedTouch].SetInfo(connectedColliders[source.fingerId], mainCamera.ScreenToWorldPoint(source.position));
@@ -195,7 +195,7 @@ public class TouchObserver : MonoBehaviour
 	
 	int FindTouch(Collider col) {
 		for(int i = 0; i < 10; i++) {
-			if (touches[i].touchCollider == col) {
+			if (touches[i].active && touches[i].touchCollider == col) {
 				return i;
 			}
 		}

@@ -116,6 +116,20 @@ public class ScreenJobTests : GameTest
         Assert.True(((Material)Resources.Load("Materials/TouchDown")).color.r < 1);
         Do("touch ThankYouBack");
         Assert.InRange(Board("ThankYouBoard"), 19.5f, 20.5f);
+        // Two fingers on one button give back both touch slots; a cancelled touch ends its press.
+        List<TouchInfo> held = new List<TouchInfo>();
+        Scene.Find<ButtonObserver>("ILikeThisApp").TouchDown += held.Add;
+        Vector2 like = Camera.main.WorldToScreenPoint(Scene.Find<ButtonObserver>("ILikeThisApp").collider.bounds.center);
+        Host.Touches(new Touch { fingerId = 0, position = like, phase = TouchPhase.Began }, new Touch { fingerId = 1, position = like, phase = TouchPhase.Began });
+        Host.Touches(new Touch { fingerId = 0, position = like, phase = TouchPhase.Ended });
+        Host.Touches(new Touch { fingerId = 1, position = like, phase = TouchPhase.Ended });
+        Do("wait 0.5", "touch ThankYouBack");
+        Assert.Equal(2, held.Count);
+        Assert.All(held, touch => Assert.False(touch.active));
+        Host.Touches(new Touch { fingerId = 0, position = like, phase = TouchPhase.Began });
+        Host.Touches(new Touch { fingerId = 0, position = like, phase = TouchPhase.Canceled });
+        Do("wait 0.5", "touch ThankYouBack");
+        Assert.InRange(Board("ThankYouBoard"), 19.5f, 20.5f);
         Do("touch ILikeThisApp", "touch RateApp", "wait 0.5");
         Assert.Contains("OpenURL https://apps.example/free-kick", Log);
         Assert.InRange(Board("DoYouLikeBoard"), 19.5f, 20.5f);
@@ -133,6 +147,13 @@ public class ScreenJobTests : GameTest
         Assert.Contains("E-mail composer: to support@gamestudio.example, subject Report about \"Free Kick\"", Log);
         Assert.False(PluginManagerScript.Instance.bannerShown);
         Assert.Equal(-0.3499855f, Scene.Find("MainMenu").transform.Find("Title").localPosition.y, 4);
+        // A button that does not animate ends its press once.
+        Button next = Scene.Find<Button>("NextType");
+        next.animate = false;
+        int ends = 0;
+        next.EOnPressEnd += camera => ends++;
+        Do("tap NextType", "wait 1");
+        Assert.Equal(1, ends);
     }
 
     // Both show buttons, then a game of one goal: score 10 and 1 goal in total reported.
@@ -225,6 +246,21 @@ public class ScreenJobTests : GameTest
         Assert.Equal("font2_0Small", GraphicsSelector.instance.font2_0.mainTexture.name);
         Assert.Equal("rate_this_appVerySmall", GraphicsSelector.instance.ipad3_rta.mainTexture.name);
         Assert.Equal(new Vector3(0.9f, 0.9f, 1), Scene.Find("DoYouLikeBoard").transform.localScale);
+        // A row anchors on the button furthest right of its slot: here Menu, at offset 2.
+        CoButtons row = Scene.Find<CoButtons>("Pause");
+        row.nextButtonXPosition = 1;
+        float[] xs = { 0, 2, 4, 3 };
+        for (int i = 0; i < xs.Length; i++)
+        {
+            row.myCoButtons[i].transform.parent.parent.position = new Vector3(xs[i], 0, 0);
+            row.Raport();
+        }
+        Assert.Equal(4, Scene.Find("MenuBackground").transform.position.x);
+        Assert.Equal(5, Scene.Find("TutorialBackground").transform.position.x);
+        // An iPad 3 held upright gets the large textures.
+        Launch("screen 1536 2048");
+        Do("rate", "wait 0.5");
+        Assert.Equal("rate_this_appHD", GraphicsSelector.instance.ipad3_rta.mainTexture.name);
     }
 
     [Fact]

@@ -169,7 +169,7 @@ namespace MyFunctions
 			}
 			// The parent is reset before the child is placed, so the child's offset equals the
 			// vector. Rotating the parent then carries the child to the rotated position.
-			DummyTransform.rotation = new Quaternion(0,0,0,0);
+			DummyTransform.rotation = Quaternion.identity;
 			CurrentTransform.position = VectorToRotate;
 			DummyTransform.rotation = Rotation;	
 			ReturnedVector = CurrentTransform.position;

@@ -50,7 +50,7 @@ public class AnimMaster : MonoBehaviour
                 // The host object is created on first use, so every static call goes through
                 // Instance and never through the field directly.
                 GameObject animMasterGameObject = new GameObject();
-                instance = animMasterGameObject.AddComponent<AnimMaster>() as AnimMaster;
+                instance = animMasterGameObject.AddComponent<AnimMaster>();
                 animMasterGameObject.name = "animMaster";
                 instance.usedID = new HashSet<int>();
                 instance.stopID = new HashSet<int>();

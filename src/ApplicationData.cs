@@ -50,7 +50,7 @@ public class ApplicationData : MonoBehaviour
 
 	private void Start()
 	{
-		deviceType = SystemInfo.deviceModel.ToString(); 
+		deviceType = SystemInfo.deviceModel;
 		localization = Application.systemLanguage.ToString();
 		iOSVersion = SystemInfo.operatingSystem;
 		

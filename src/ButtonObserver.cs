@@ -28,10 +28,10 @@ public class ButtonObserver : MonoBehaviour
 	{
         trans = transform;
 		
-        if (base.GetComponent<Collider>() == null) 
+        if (GetComponent<Collider>() == null) 
 		{
             gameObject.AddComponent<BoxCollider>();
-			base.GetComponent<Collider>().isTrigger = true;
+			GetComponent<Collider>().isTrigger = true;
 		}
     }
 	

@@ -31,7 +31,7 @@ public class GuardsController : MonoBehaviour {
 		Vector3 startWithOffset =  -KickBall.instance.ShootCamera.transform.right / 2.5f;
 		// Moves the start back half the wall so it is centred on guardsPosition; with 5 guards
 		// integer division gives 2, so guards sit at -2..+2 steps.
-		Vector3 StartPosition = guardsPosition.position - startWithOffset * (int)(GuardsAmount/2);
+		Vector3 StartPosition = guardsPosition.position - startWithOffset * (GuardsAmount/2);
 
 		for (int i=0; i<GuardsAmount; i++){
 

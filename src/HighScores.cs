@@ -37,9 +37,7 @@ public class HighScores : MonoBehaviour {
 		currentMode = GameMode.Normal;
 		currentType = GameType.Classic;
 
-		// Mode 0, type 2 are raw indices, not tied to the currentMode and currentType set just
-		// above.
-		LoadScore((int)0,(int)2);
+		LoadScore((int)GameMode.Normal,(int)GameType.Classic);
 
 		NormalScores.EOnPressEnd += new ButtonDelegate(LoadNormal);
 		KidsScores.EOnPressEnd += new ButtonDelegate(LoadKids);

@@ -89,7 +89,7 @@ public class TextSetup : MonoBehaviour
                 if (parent.GetComponent<SidePositioning>() == null) return;
                 // This sets a negative edge offset equal to the button width minus the wanted
                 // width. For example, with 200 px and 150 px it gives -50.
-                parent.GetComponent<SidePositioning>().pixelsFromEdge = -(int)((ButtonWidthInPixels) - (DesirableWidthOfInPixels));
+                parent.GetComponent<SidePositioning>().pixelsFromEdge = -(int)(ButtonWidthInPixels - DesirableWidthOfInPixels);
                 parent.GetComponent<SidePositioning>().ShowPanel();
                 Transform buttonTransform = transform.parent;
                 Quaternion buttonRotation = buttonTransform.rotation;

@@ -30,7 +30,6 @@ public class GraphicsSelector : MonoBehaviour
         // Device type is picked only from the exact screen width in pixels, so the same width maps
         // to the same type whichever way the device is held.
         int x = Screen.width;
-        int y = Screen.height;
 
         loadedLevelName = Application.loadedLevelName;
 

@@ -35,17 +35,13 @@ public class GuardsController : MonoBehaviour {
 
 		for (int i=0; i<GuardsAmount; i++){
 
-			bool shouldSkip = false;
+			Guards.Add(Instantiate(GuardPrefab, StartPosition + startWithOffset*i, Quaternion.identity) as Transform);
+			Guards[Guards.Count-1].parent = guardsPosition;
+			Guards[Guards.Count-1].localRotation = Quaternion.identity;
 
-			if (!shouldSkip){
-				Guards.Add(Instantiate(GuardPrefab, StartPosition + startWithOffset*i, Quaternion.identity) as Transform);
-				Guards[Guards.Count-1].parent = guardsPosition;
-				Guards[Guards.Count-1].localRotation = Quaternion.identity;
-
-				// Called right away so a new guard starts a random idle animation in the same
-				// frame it is created.
-				Update();
-			}
+			// Called right away so a new guard starts a random idle animation in the same
+			// frame it is created.
+			Update();
 		}
 
 		// Extra guards fill named empty spots, except slots 0/1 for targets 6, 10, 11 and slots

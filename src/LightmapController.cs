@@ -457,12 +457,10 @@ public class LightController
             return activeValue;
         }
         set {
-            bool boolValue = true;
             activeValue = value;
             if (activeValue)
             {
-                if (activeValue == boolValue)
-                    light.gameObject.active = boolValue;
+                light.gameObject.active = true;
             }
         }
     }

@@ -72,7 +72,6 @@ public class TextSetup : MonoBehaviour
                 // button gives 50.
                 float pixelsInOneWorldPoint = ButtonWidthInPixels / ButtonSizeX;
 
-                float TextSizeX = myBound.size.x;
                 float TextWidthInPixels = renderer.bounds.size.x;
                 float TextPixels = TextWidthInPixels * pixelsInOneWorldPoint;
 
@@ -125,7 +124,6 @@ public class TextSetup : MonoBehaviour
         Camera myCamera = ButtonManager.instace.InputCameras[0];
         Vector2 localPositionInPixels = myCamera.WorldToScreenPoint(transform.position);
         localPositionInPixels.x = 15;
-        Vector3 screenPointInWorld = myCamera.ScreenToWorldPoint(localPositionInPixels);
         transform.position = new Vector3(myCamera.ScreenToWorldPoint(localPositionInPixels).x, myCamera.ScreenToWorldPoint(localPositionInPixels).y, transform.position.z);
         ParentOfButton.rotation = BottonRotation;
     }

@@ -393,7 +393,7 @@ public class GameController : MonoBehaviour
         SwitchLanguage(newLang);
     }
 
-    public void RestoreFunc(Camera Restore)
+    public void RestoreFunc(Camera PressedCamera)
     {
         Dalnorio.instance.Restore();
     }

@@ -71,16 +71,16 @@ public class GoalKeeperController : MonoBehaviour {
     }
 
 
-	int iii = 0;
+	int frameCount = 0;
 	void Update () {
         
-		iii++;
+		frameCount++;
 		// Every 40 frames, if no animation is playing, a random idle clip is started;
 		// Random.Range(1,4) gives idle1 to idle3, because the upper bound for integers is
 		// exclusive.
-		if(iii%40 == 0)
+		if(frameCount%40 == 0)
 		{
-			iii = 0;
+			frameCount = 0;
 			if(!goalKeeper.animation.isPlaying)
 				goalKeeper.animation.Play("idle"+UnityEngine.Random.Range(1,4).ToString());		
 		}

@@ -1115,17 +1115,17 @@ public class KickBall : MonoBehaviour
             FingerCheckAnim();
             if (instance.currentTutorialStage == TutorialStage.Tutorial1 || instance.currentTutorialStage == TutorialStage.Tutorial4)
             {
-                foreach (var VARIABLE in target)
+                foreach (var oldTarget in target)
                 {
-                    Destroy(VARIABLE.gameObject);
+                    Destroy(oldTarget.gameObject);
                 }
                 target.Clear();
             }
             else if (instance.currentTutorialStage == TutorialStage.Tutorial2)
             {
-                foreach (var VARIABLE in target)
+                foreach (var oldTarget in target)
                 {
-                    Destroy(VARIABLE.gameObject);
+                    Destroy(oldTarget.gameObject);
                 }
                 target.Clear();
                 target.Add(Instantiate(targetPrefab, LevelDefinitions.instance.targets[0].position + new Vector3(-0.1f, 0f, 0f), targetPrefab.rotation) as Transform);
@@ -1137,9 +1137,9 @@ public class KickBall : MonoBehaviour
             }
             else if (instance.currentTutorialStage == TutorialStage.Tutorial3)
             {
-                foreach (var VARIABLE in target)
+                foreach (var oldTarget in target)
                 {
-                    Destroy(VARIABLE.gameObject);
+                    Destroy(oldTarget.gameObject);
                 }
                 target.Clear();
                 target.Add(Instantiate(targetPrefab, LevelDefinitions.instance.targets[11].position + new Vector3(-0.1f, 0f, 0f), targetPrefab.rotation) as Transform);
@@ -1153,9 +1153,9 @@ public class KickBall : MonoBehaviour
             {
                 if (target.Count == 0)
                 {
-                    foreach (var VARIABLE in target)
+                    foreach (var oldTarget in target)
                     {
-                        Destroy(VARIABLE.gameObject);
+                        Destroy(oldTarget.gameObject);
                     }
                     target.Clear();
                     target.Add(Instantiate(targetPrefab, LevelDefinitions.instance.GetRandomTargetPosition().position + new Vector3(-0.1f, 0f, 0f), targetPrefab.rotation) as Transform);
@@ -1250,9 +1250,9 @@ public class KickBall : MonoBehaviour
 
     public void ClearTargets()
     {
-        foreach (var VARIABLE in target)
+        foreach (var oldTarget in target)
         {
-            Destroy(VARIABLE.gameObject);
+            Destroy(oldTarget.gameObject);
         }
         target.Clear();
     }

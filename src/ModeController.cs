@@ -191,9 +191,9 @@ public class ModeController : MonoBehaviour {
 		LevelDefinitions.instance.CreateStages();
 		}	
 	}
-	void SetGameType(GameType newGameMode){
+	void SetGameType(GameType newGameType){
 		// The set-up buttons take touches and show only in Practice.
-		bool practice = newGameMode == GameType.Practice;
+		bool practice = newGameType == GameType.Practice;
 		SwitchPositionButton.collider.enabled = practice;
 		SwitchPositionButton.renderer.enabled = practice;
 		SwitchDeffenderButton.collider.enabled = practice;

@@ -1,4 +1,4 @@
-// The rules the jobs rest on: kick acceptance and curl, presets, tables, texts, the end of a game,
+// The rules the game rests on: kick acceptance and curl, presets, tables, texts, the end of a game,
 // the practice cycle, tween events and random targets.
 using System.Collections.Generic;
 using UnityEngine;

@@ -1,9 +1,9 @@
-// Jobs 11 to 20 of DESIGN.md: one test each, driven through the example's event lines.
+// One test per screen and service, driven through the example's event lines.
 using System.Collections.Generic;
 using UnityEngine;
 using Xunit;
 
-public class ScreenJobTests : GameTest
+public class ScreenTests : GameTest
 {
     private static string Shown(string parent, string child)
     {

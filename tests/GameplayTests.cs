@@ -1,10 +1,10 @@
-// One test per job of DESIGN.md's list, jobs 1 to 10, each played as a player would.
+// One test per feature of play, each played as a player would.
 using System.Collections.Generic;
 using System.Linq;
 using UnityEngine;
 using Xunit;
 
-public class GameJobTests : GameTest
+public class GameplayTests : GameTest
 {
     private static string Label(string button)
     {
